@@ -57,6 +57,7 @@ public class Ads : MonoBehaviour {
 	/// </summary>
 	public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
 	{
+		PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 5000);
 		if(Application.loadedLevel == 0)
 		{
 			ShowMessage.msg.showMsg("Get 5000 Coins!");

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class UnityAds : MonoBehaviour {
+	public static UnityAds unityads;
+
+	void Start () {
+		unityads = this;
+		Advertisement.Initialize (AdsIds.unityId);
+	}
+
+	public void ShowAds () {
+		if (Advertisement.IsReady ()) {
+			Advertisement.Show ();
+		}
+	}
+}
