@@ -13,6 +13,7 @@ public class Ads : MonoBehaviour {
 
 	public static bool LoadingAdsShowed = false;
 	public RewardBasedVideoAd rewardBasedVideo;
+	bool rewarded = false;
 	public static BannerView _bannerView;
 	static InterstitialAd interstitial ; 
 	static InterstitialAd interstitial2 ; 
@@ -44,29 +45,38 @@ public class Ads : MonoBehaviour {
 	{
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		
-		// Each call adds one more handler to the shared instance, so call this once.
+		// Each call adds the handlers once more to the shared instance, so call this once.
+		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
 		rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
 
 		AdRequest request1 = new AdRequest.Builder().Build();
 		rewardBasedVideo.LoadAd(request1, "YOUR_ADMOB_REWARD_ID");
 		
 	}
+	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
+	{
+		rewarded = true;
+	}
 	/// <summary>
-	/// Scene 0 has the store; any other scene refreshes the play screen. The next video is
-	/// requested after every close.
+	/// The coins come only after a video watched to the end. Scene 0 has the store; any other
+	/// scene refreshes the play screen. The next video is requested after every close.
 	/// </summary>
 	public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
 	{
-		PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 5000);
-		if(Application.loadedLevel == 0)
+		if(rewarded)
 		{
-			ShowMessage.msg.showMsg("Get 5000 Coins!");
-			StoreFps1.storeScript.updateStoreFps1();
-		}
-		else
-		{
-			ShowMessage.msg.showMsg("Get 5000 Coins!");
-			PlayUI.playUIScript.updatePlayData ();
+			rewarded = false;
+			PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") + 5000);
+			if(Application.loadedLevel == 0)
+			{
+				ShowMessage.msg.showMsg("Get 5000 Coins!");
+				StoreFps1.storeScript.updateStoreFps1();
+			}
+			else
+			{
+				ShowMessage.msg.showMsg("Get 5000 Coins!");
+				PlayUI.playUIScript.updatePlayData ();
+			}
 		}
 
 		AdRequest request1 = new AdRequest.Builder().Build();
@@ -114,6 +124,7 @@ public class Ads : MonoBehaviour {
 
 	// AdMob Interstitial start。
 	public void loadAdMobInterstitial(){
+		if(interstitial != null) interstitial.Destroy();
 		interstitial = new InterstitialAd(INTERSID) ; 
 		AdRequest request1 = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request1);
@@ -123,6 +134,7 @@ public class Ads : MonoBehaviour {
 	}
 	public void loadAdMobInterstitial2()
 	{
+		if(interstitial2 != null) interstitial2.Destroy();
 		interstitial2 = new InterstitialAd(INTERSID) ; 
 		AdRequest request1 = new AdRequest.Builder().Build();
 		interstitial2.LoadAd(request1);
@@ -181,6 +193,7 @@ public class Ads : MonoBehaviour {
 
 					ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.Default);
 
+					if(interstitial0 != null) interstitial0.Destroy();
 					interstitial0 = new InterstitialAd(INTERSID) ; 
 					AdRequest request0 = new AdRequest.Builder().Build();
 					interstitial0.LoadAd(request0);
@@ -325,6 +338,7 @@ public class Ads : MonoBehaviour {
 		}
 		
 
+				if(interstitial0 != null) interstitial0.Destroy();
 				interstitial0 = new InterstitialAd(INTERSID) ; 
 				AdRequest request0 = new AdRequest.Builder().Build();
 				interstitial0.LoadAd(request0);

@@ -21,13 +21,18 @@ namespace GoogleMobileAds.Api {
 
 	public enum AdPosition { Bottom }
 
+	// What a watched reward video earns; the scripts read nothing of it.
+	public class Reward {
+	}
+
 	// What the AdMob formats share here: a load answered next frame, and a loaded ad shown once.
 	public class AdMobAd {
 		bool loaded;
+		bool destroyed;
 
 		public void LoadAd (AdRequest request) {
 			Engine.NextFrame (() => {
-				loaded = AdRequest.hasAds;
+				loaded = AdRequest.hasAds && !destroyed;
 				if (loaded) {
 					Loaded ();
 				}
@@ -35,6 +40,10 @@ namespace GoogleMobileAds.Api {
 		}
 		public bool IsLoaded () {
 			return loaded && AdRequest.hasAds;
+		}
+		public void Destroy () {
+			destroyed = true;
+			loaded = false;
 		}
 		protected virtual void Loaded () {
 		}
@@ -79,15 +88,25 @@ namespace GoogleMobileAds.Api {
 
 	public class RewardBasedVideoAd : AdMobAd {
 		public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd ();
+		// Whether the viewer watches a video to the end; tests turn it off.
+		public static bool watchedToEnd = true;
+		public event EventHandler<Reward> OnAdRewarded;
 		public event EventHandler OnAdClosed;
 
 		public void LoadAd (AdRequest request, string adUnitId) {
 			LoadAd (request);
 		}
 		public void Show () {
-			// The viewer closes the video on the next frame.
-			if (ShowAd ("a reward video") && OnAdClosed != null) {
-				Engine.NextFrame (() => OnAdClosed (this, EventArgs.Empty));
+			// The viewer closes the video on the next frame, rewarded if it was watched to the end.
+			if (ShowAd ("a reward video")) {
+				Engine.NextFrame (() => {
+					if (watchedToEnd && OnAdRewarded != null) {
+						OnAdRewarded (this, new Reward ());
+					}
+					if (OnAdClosed != null) {
+						OnAdClosed (this, EventArgs.Empty);
+					}
+				});
 			}
 		}
 	}

@@ -14,7 +14,7 @@ public class AdsTests {
 	public AdsTests () {
 		Ads.bFirst = true;
 		Ads.showAdsCount = 0;
-		AdRequest.hasAds = Chartboost.hasAds = Advertisement.hasAds = true;
+		AdRequest.hasAds = Chartboost.hasAds = Advertisement.hasAds = RewardBasedVideoAd.watchedToEnd = true;
 	}
 
 	static Ads Started () {
@@ -57,7 +57,7 @@ public class AdsTests {
 	}
 
 	[Fact]
-	public void RewardVideoGivesCoinsInEveryScene () {
+	public void RewardVideoWatchedToEndGivesCoinsInEveryScene () {
 		Ads ads = Started ();
 		int coins = PlayerPrefs.GetInt ("coins");
 		ads.loadAdMobRewardVideo ();
@@ -75,6 +75,12 @@ public class AdsTests {
 		Assert.True (ads.ShowAdMobRewardVideo ());
 		Engine.RunFrame ();
 		Assert.Equal ((coins + 10000).ToString (), PlayUI.playUIScript.coinsText.text);
+
+		RewardBasedVideoAd.watchedToEnd = false;
+		Engine.RunFrame ();
+		Assert.True (ads.ShowAdMobRewardVideo ());
+		Engine.RunFrame ();
+		Assert.Equal (coins + 10000, PlayerPrefs.GetInt ("coins"));
 	}
 
 	[Fact]
