@@ -111,8 +111,7 @@ public class Ads : MonoBehaviour {
 	{
 		// If the banner fails, the error is swallowed and _bannerView keeps its earlier value.
 		try{
-			string adUnityId = BANNERID;
-			_bannerView = new BannerView(adUnityId, AdSize.Banner, AdPosition.Bottom);
+			_bannerView = new BannerView(BANNERID, AdSize.Banner, AdPosition.Bottom);
 			AdRequest request = new AdRequest.Builder ().Build ();
 			_bannerView.LoadAd (request);
 		}catch(Exception e)
