@@ -6,8 +6,8 @@ public class Ads : MonoBehaviour {
 	public static Ads ads;
 
 	//Admob
-	public const string BANNERID = "YOUR_ADMOB_BANNER_ID";
-	public const string INTERSID = "YOUR_ADMOB_INTERSTITIAL_ID";
+	public const string BANNERID = AdsIds.admobBannerId;
+	public const string INTERSID = AdsIds.admobFullId;
 
 	public static bool HasPlayedGame = false;
 
@@ -50,7 +50,7 @@ public class Ads : MonoBehaviour {
 		rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
 
 		AdRequest request1 = new AdRequest.Builder().Build();
-		rewardBasedVideo.LoadAd(request1, "YOUR_ADMOB_REWARD_ID");
+		rewardBasedVideo.LoadAd(request1, AdsIds.admobRewardId);
 		
 	}
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
@@ -80,7 +80,7 @@ public class Ads : MonoBehaviour {
 		}
 
 		AdRequest request1 = new AdRequest.Builder().Build();
-		rewardBasedVideo.LoadAd(request1, "YOUR_ADMOB_REWARD_ID");
+		rewardBasedVideo.LoadAd(request1, AdsIds.admobRewardId);
 		
 	}
 	
@@ -98,7 +98,7 @@ public class Ads : MonoBehaviour {
 		else
 		{
 			AdRequest request1 = new AdRequest.Builder().Build();
-			rewardBasedVideo.LoadAd(request1, "YOUR_ADMOB_REWARD_ID");
+			rewardBasedVideo.LoadAd(request1, AdsIds.admobRewardId);
 			
 			return false;
 		}

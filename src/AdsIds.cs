@@ -1,8 +1,5 @@
 using System;
 
-/// <summary>
-/// Ads.cs repeats the AdMob IDs as its own literals, so change both places together.
-/// </summary>
 public class AdsIds
 {
 
